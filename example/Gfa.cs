@@ -1,5 +1,5 @@
 #:project ../src/Dingo/Dingo.csproj
-// The start: plays Grasshopper's part for Dingo's GFA component.
+// Plays Grasshopper's part for Dingo's GFA component.
 using Dingo;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Data;
